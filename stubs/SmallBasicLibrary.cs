@@ -141,6 +141,7 @@ namespace Microsoft.SmallBasic.Library.Internal
     {
         public static void BeginProgram()
         {
+            // Nothing to prepare.
         }
 
         // Runs the graphics window until it is closed.

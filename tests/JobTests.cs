@@ -12,6 +12,7 @@ public class JobTests
     // Runs _Main, acts once its window is idle, then ends the program.
     static void Run(Action act)
     {
+        Exception failure = null;
         EventHandler idle = null;
         idle = (sender, e) =>
         {
@@ -21,13 +22,15 @@ public class JobTests
             {
                 act();
             }
-            finally
+            catch (Exception exception)
             {
-                Program.End();
+                failure = exception;
             }
+            Program.End();
         };
         Application.Idle += idle;
         _SmallBasicProgram._Main();
+        Assert.Null(failure);
     }
 
     static Control Find(string text)
