@@ -18,8 +18,8 @@ internal sealed class _SmallBasicProgram
     static Primitive btnclear;
     static Primitive btnclose;
     static Primitive seatnumber;
-    static Primitive meala;
-    static Primitive movieb;
+    static Primitive meal;
+    static Primitive movie;
     static Primitive thankyou;
     static Primitive quit;
     
@@ -93,35 +93,35 @@ internal sealed class _SmallBasicProgram
             if (Primitive.ConvertToBoolean(FCControls.GetChecked(chkfirst) == "True")) 
             {
                 seatnumber = Math.GetRandomNumber(12);         // MATH
-                meala = "Filet mignon with truffled mushroom ragout";
-                movieb = "Harry Potter and the Deathly Hallows, starring Daniel Radcliffe";
+                meal = "Filet mignon with truffled mushroom ragout";
+                movie = "Harry Potter and the Deathly Hallows, starring Daniel Radcliffe";
                 thankyou = "Thakn you for flying frieldly skies. Enjoy your flight!";
             }
             else if (Primitive.ConvertToBoolean(FCControls.GetChecked(chkbclass) == "True")) 
             {
                 seatnumber = Math.GetRandomNumber(18) + 12;    // MATH
-                meala = "Chicken cordon bleu and a backed potato";
-                movieb = "Avatar, starring Sam worthington";
+                meal = "Chicken cordon bleu and a backed potato";
+                movie = "Avatar, starring Sam worthington";
                 thankyou = "Thakn you for flying frieldly skies. Enjoy your flight!";
             }
             else if (Primitive.ConvertToBoolean(FCControls.GetChecked(chkeclass) == "True")) 
             {
                 seatnumber = Math.GetRandomNumber(115) + 30;   // MATH
-                meala = "A bag of Peanuts";
-                movieb = "Gigli, starring Ben Affleck";
+                meal = "A bag of Peanuts";
+                movie = "Gigli, starring Ben Affleck";
                 thankyou = "Thakn you for flying frieldly skies. Enjoy your flight!";
             }
         }
         else
         {
             seatnumber = "Please select one of the catagory";
-            meala = "Please select one of the catagory";
-            movieb = "Please select one of the catagory";
+            meal = "Please select one of the catagory";
+            movie = "Please select one of the catagory";
             thankyou = "Click a catagory and have a look";
         }
         FCControls.SetText(lblseat, "Your seat number is: " + seatnumber); // FCCONTROLS
-        FCControls.SetText(lblmeal, "Your meal is: " + meala); // FCCONTROLS
-        FCControls.SetText(lblmovie, "Your movie is: " + movieb); // FCCONTROLS
+        FCControls.SetText(lblmeal, "Your meal is: " + meal); // FCCONTROLS
+        FCControls.SetText(lblmovie, "Your movie is: " + movie); // FCCONTROLS
         FCControls.SetText(lblthankyou, thankyou);             // FCCONTROLS
     }
     
