@@ -1,6 +1,6 @@
 using System;
 
-// The start: Small Basic's compiler made _SmallBasicProgram._Main() the entry point.
+// Entry point: the compiled Small Basic program's body is _SmallBasicProgram._Main().
 internal static class Start
 {
     [STAThread]
